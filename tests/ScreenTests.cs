@@ -47,7 +47,10 @@ namespace DeviceApplication1.Tests
 			main.Show();
 			Menu.MenuItemCollection items = main.Menu.MenuItems;
 
-			Form opened = OpenedBy(items[2]);
+			Form opened = OpenedBy(items[1]);
+			Assert.IsType<frmChimeSetup>(opened);
+			Assert.Same(main, opened.Owner);
+			opened = OpenedBy(items[2]);
 			Assert.IsType<frm3GChanger>(opened);
 			Assert.Same(main, opened.Owner);
 			opened = OpenedBy(items[3]);
