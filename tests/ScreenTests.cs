@@ -18,7 +18,7 @@ namespace DeviceApplication1.Tests
 		/// Clicks a menu item that opens a modal screen, closes the screen from a timer and
 		/// returns it.
 		/// </summary>
-		internal static Form OpenedBy(MenuItem item)
+		static Form OpenedBy(MenuItem item)
 		{
 			Form opened = null;
 			Timer timer = new Timer();
