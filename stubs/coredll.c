@@ -29,7 +29,7 @@ int waveOutSetVolume(void *device, int32_t value)
 	return 0;
 }
 
-int Vibrate(int cvn, void *rgvn, int repeat, uint64_t timeout)
+int Vibrate(int cvn, void *rgvn, int repeat, uint32_t timeout)
 {
 	fprintf(stderr, "Vibrate: on\n");
 	return 0;

@@ -108,14 +108,28 @@ namespace DeviceApplication1.Tests
 		}
 
 		[Fact]
-		public void Switch3GLoadsUncheckedWithoutDevCfg()
+		public void Switch3GLoadsUncheckedWithoutDevCfgAndEnablingWithNothingSavedChangesNothing()
 		{
-			frm3GChanger frm = new frm3GChanger();
-			frm.Show();
-			Assert.False(((CheckBox) frm.Controls["ckb_3GEnable"]).Checked);
-			Assert.Equal("Status : 3G Internet 사용 불가", frm.Controls["lbl_Status"].Text);
-			frm.Menu.MenuItems[0].PerformClick();
-			Assert.True(frm.IsDisposed);
+			byte[] entry = { 4, 5 };
+			Registry.SetValue(GprsKey, "Entry", entry);
+			try
+			{
+				frm3GChanger frm = new frm3GChanger();
+				frm.Show();
+				CheckBox ckb = (CheckBox) frm.Controls["ckb_3GEnable"];
+				Assert.False(ckb.Checked);
+				Assert.Equal("Status : 3G Internet 사용 불가", frm.Controls["lbl_Status"].Text);
+
+				ckb.Checked = true;
+				frm.Menu.MenuItems[0].PerformClick();
+				Assert.True(frm.IsDisposed);
+				Assert.False(frm.uf_Exist_3G());
+				Assert.Equal(entry, Registry.GetValue(GprsKey, "Entry", null));
+			}
+			finally
+			{
+				Registry.CurrentUser.DeleteSubKeyTree("Comm\\RasBook\\KTF IE GPRS", false);
+			}
 		}
 	}
 }

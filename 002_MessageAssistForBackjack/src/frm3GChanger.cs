@@ -53,8 +53,11 @@ namespace MessageAssist_ForBackjack
 		/// </summary>
 		public void up_Enable3G()
 		{
-			byte[] DevCfgByte =  (byte[]) Registry.GetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoDevCfg", "");
-			byte[] EntryByte =  (byte[]) Registry.GetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoEntry", "");
+			byte[] DevCfgByte =  Registry.GetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoDevCfg", "") as byte[];
+			byte[] EntryByte =  Registry.GetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoEntry", "") as byte[];
+			// Nothing saved by up_Disable3G: there is no pair to move back.
+			if (DevCfgByte == null || EntryByte == null)
+				return;
 
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","DevCfg", DevCfgByte);
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","Entry", EntryByte);
@@ -187,7 +190,8 @@ namespace MessageAssist_ForBackjack
 				if (!uf_Exist_3G())
 				{
 					up_Enable3G();
-					MessageBox.Show("3G Internet 사용이 가능하도록 설정되었습니다.");		
+					if (uf_Exist_3G())
+						MessageBox.Show("3G Internet 사용이 가능하도록 설정되었습니다.");		
 				}
 			}
 			else

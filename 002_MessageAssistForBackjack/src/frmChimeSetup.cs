@@ -27,7 +27,7 @@ namespace MessageAssist_ForBackjack
 		public class Vibration_Set 
 		{
 			[ DllImport( "aygshell.dll" ) ]
-			public static extern int Vibrate(int cvn, IntPtr rgvn, bool fRepeat, ulong dwTimeout);
+			public static extern int Vibrate(int cvn, IntPtr rgvn, bool fRepeat, uint dwTimeout);
 			
 			[DllImport("aygshell.dll")]
 			public static extern int VibrateStop();
@@ -72,7 +72,7 @@ namespace MessageAssist_ForBackjack
 
 		/// <summary>
 		/// The raw waveOut value holds one 16-bit level per channel, so LOW is 0x3333 on left and
-		/// right. Only the six exact steps are recognised.
+		/// right. A level between the steps is read as the nearest one.
 		/// </summary>
 		public static Volumes Volume
 		{
@@ -101,9 +101,10 @@ namespace MessageAssist_ForBackjack
 					case (int) Volumes.VERY_HIGH:
 						return Volumes.VERY_HIGH;
 
-					// Any level set elsewhere to a value between the steps reads back as OFF.
+					// A level set elsewhere between the steps reads back as the nearest step, so
+					// closing the form does not mute it.
 					default:
-						return Volumes.OFF;
+						return (Volumes) unchecked(0x33333333 * (((dwVolume & 0xFFFF) + 0x1999) / 0x3333));
 				}
 			}
 			set { waveOutSetVolume(IntPtr.Zero, (int) value); }
@@ -285,11 +286,11 @@ namespace MessageAssist_ForBackjack
 	    
 		public void Load_Setup()
 		{
-			// The defaults 7, 1, 1 and 3 apply when a value is absent from the key.
-			ui_ChimeStart = (int) Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Start", 7);
-			ui_ChimeEnd = (int) Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_End", 1);
-			ui_ChimeUse = (int) Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Active", 1);
-			ui_ChimeSetVolume = (int) Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Volume", 3);
+			// The defaults 7, 1, 1 and 3 apply when a value or the whole key is absent.
+			ui_ChimeStart = (int) (Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Start", 7) ?? 7);
+			ui_ChimeEnd = (int) (Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_End", 1) ?? 1);
+			ui_ChimeUse = (int) (Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Active", 1) ?? 1);
+			ui_ChimeSetVolume = (int) (Registry.GetValue("HKEY_CURRENT_USER\\Software\\Blackjack_Assist","Chime_Volume", 3) ?? 3);
 
 			cbb_ChimeStart.Text = System.Convert.ToString(ui_ChimeStart);
 			cbb_ChimeEnd.Text = System.Convert.ToString(ui_ChimeEnd);
