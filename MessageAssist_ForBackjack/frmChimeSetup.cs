@@ -59,7 +59,7 @@ namespace MessageAssist_ForBackjack
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;
 		private System.Windows.Forms.MenuItem menuItem2;
-		private System.Windows.Forms.CheckBox cbb_Vibration;
+		private System.Windows.Forms.CheckBox ckb_Vibration;
 		private System.Windows.Forms.ComboBox cbb_ChimeVolume;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.CheckBox ckb_ChimeUse;
@@ -411,7 +411,7 @@ namespace MessageAssist_ForBackjack
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.cbb_Vibration = new System.Windows.Forms.CheckBox();
+			this.ckb_Vibration = new System.Windows.Forms.CheckBox();
 			this.cbb_ChimeVolume = new System.Windows.Forms.ComboBox();
 			this.label4 = new System.Windows.Forms.Label();
 			this.ckb_ChimeUse = new System.Windows.Forms.CheckBox();
@@ -437,15 +437,15 @@ namespace MessageAssist_ForBackjack
 			this.menuItem2.Text = "Cancel";
 			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
 			// 
-			// cbb_Vibration
+			// ckb_Vibration
 			// 
-			this.cbb_Vibration.Font = new System.Drawing.Font("Nina", 8F, System.Drawing.FontStyle.Regular);
-			this.cbb_Vibration.Location = new System.Drawing.Point(30, 152);
-			this.cbb_Vibration.Name = "cbb_Vibration";
-			this.cbb_Vibration.Size = new System.Drawing.Size(109, 16);
-			this.cbb_Vibration.TabIndex = 50;
-			this.cbb_Vibration.Text = "Vibration Test";
-			this.cbb_Vibration.Visible = false;
+			this.ckb_Vibration.Font = new System.Drawing.Font("Nina", 8F, System.Drawing.FontStyle.Regular);
+			this.ckb_Vibration.Location = new System.Drawing.Point(30, 152);
+			this.ckb_Vibration.Name = "ckb_Vibration";
+			this.ckb_Vibration.Size = new System.Drawing.Size(109, 16);
+			this.ckb_Vibration.TabIndex = 50;
+			this.ckb_Vibration.Text = "Vibration Test";
+			this.ckb_Vibration.Visible = false;
 			// 
 			// cbb_ChimeVolume
 			// 
@@ -522,7 +522,7 @@ namespace MessageAssist_ForBackjack
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(320, 186);
-			this.Controls.Add(this.cbb_Vibration);
+			this.Controls.Add(this.ckb_Vibration);
 			this.Controls.Add(this.cbb_ChimeVolume);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.ckb_ChimeUse);
