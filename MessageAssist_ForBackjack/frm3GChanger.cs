@@ -62,10 +62,10 @@ namespace MessageAssist_ForBackjack
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","DevCfg", DevCfgByte);
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","Entry", EntryByte);
 			
-			RegistryKey QSettings = Registry.CurrentUser.OpenSubKey("Comm\\RasBook\\KTF IE GPRS", true);
-			QSettings.DeleteValue("NoDevCfg");
-			QSettings.DeleteValue("NoEntry");
-			QSettings.Close();
+			RegistryKey RasBookKey = Registry.CurrentUser.OpenSubKey("Comm\\RasBook\\KTF IE GPRS", true);
+			RasBookKey.DeleteValue("NoDevCfg");
+			RasBookKey.DeleteValue("NoEntry");
+			RasBookKey.Close();
 		}
 		
 		/// <summary>
@@ -79,10 +79,10 @@ namespace MessageAssist_ForBackjack
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoDevCfg", DevCfgByte);
 			Registry.SetValue("HKEY_CURRENT_USER\\Comm\\RasBook\\KTF IE GPRS","NoEntry", EntryByte);
 
-			RegistryKey QSettings = Registry.CurrentUser.OpenSubKey("Comm\\RasBook\\KTF IE GPRS", true);
-			QSettings.DeleteValue("DevCfg");
-			QSettings.DeleteValue("Entry");		
-			QSettings.Close();
+			RegistryKey RasBookKey = Registry.CurrentUser.OpenSubKey("Comm\\RasBook\\KTF IE GPRS", true);
+			RasBookKey.DeleteValue("DevCfg");
+			RasBookKey.DeleteValue("Entry");		
+			RasBookKey.Close();
 		
 		}
 		
