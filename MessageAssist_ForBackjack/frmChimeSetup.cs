@@ -333,7 +333,7 @@ namespace MessageAssist_ForBackjack
 		/// FileMode.Create overwrites any existing file. GetBytes adds no byte-order mark, so the
 		/// file holds only the text.
 		/// </summary>
-		public void MakeShotcut()
+		public void MakeShortcut()
 		{
 		
 			string us_Shortcut = @"\Windows\StartUp\" + "BlackjackAssist_Console.lnk";
@@ -345,7 +345,7 @@ namespace MessageAssist_ForBackjack
 			fls.Write(writeByte, 0, writeByte.Length);
 			fls.Close();
 		
-		} // MakeShotcut
+		} // MakeShortcut
 	
 		
 		/// <summary>

@@ -114,14 +114,14 @@ namespace DeviceApplication1.Tests
 		}
 
 		[Fact]
-		public void MakeShotcutWritesItsTextWithoutByteOrderMark()
+		public void MakeShortcutWritesItsTextWithoutByteOrderMark()
 		{
 			string us_Shortcut = "/Windows/StartUp/BlackjackAssist_Console.lnk";
 			bool lb_Made = !Directory.Exists("/Windows");
 			Directory.CreateDirectory("/Windows/StartUp");
 			try
 			{
-				new frmChimeSetup().MakeShotcut();
+				new frmChimeSetup().MakeShortcut();
 				Assert.Equal(Encoding.UTF8.GetBytes("61#\"\\Program Files\\Blackjack_Assist\\Blackjack_Assist_Console.exe\""),
 					File.ReadAllBytes(us_Shortcut));
 			}
