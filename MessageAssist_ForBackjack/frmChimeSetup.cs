@@ -104,7 +104,7 @@ namespace MessageAssist_ForBackjack
 					// A level set elsewhere between the steps reads back as the nearest step, so
 					// closing the form does not mute it.
 					default:
-						return (Volumes) unchecked(0x33333333 * (((dwVolume & 0xFFFF) + 0x1999) / 0x3333));
+						return (Volumes) unchecked((int) Volumes.LOW * (((dwVolume & 0xFFFF) + 0x1999) / 0x3333));
 				}
 			}
 			set { waveOutSetVolume(IntPtr.Zero, (int) value); }
